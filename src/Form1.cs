@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -58,6 +60,7 @@ namespace SaveDocViewer
 
             String qualificationFlag;
             qualificationFlag = utils.GetXmlTagText(TextBox1.Text, "NOMINATIONFLAG");
+            string xmlFileName = TextBox1.Text;
             switch (style)
 			{
                 case "2001":    // 審査結果通知書（要件確認審査結果通知書）
@@ -151,7 +154,8 @@ namespace SaveDocViewer
                         if (note != null)
                         {
                             XmlElement elem = (XmlElement)utils.seekElementByTagName(document, "NOTE");
-                            note = note.Replace(
+                            note = Regex.Replace(
+                                note,
                                 ".+。\n",
                                 "なお、非選抜と通知された方は、当職に対して非選抜と認めた理由について説明を求めることが出来ます。\n"
                                 );
@@ -161,7 +165,10 @@ namespace SaveDocViewer
                         }
                     }
 
-                    document.Save(TextBox1.Text);
+                    // 書き換えは一時ファイルへ保存（保存ファイルとその署名はそのまま）
+                    xmlFileName = Path.GetTempFileName();
+                    tempFileNameList.Add(xmlFileName);
+                    document.Save(xmlFileName);
                     break;
             }
 
@@ -188,7 +195,7 @@ namespace SaveDocViewer
 
             // XML文字列から最後にスタイルシートを追加し、一時ファイル作成
             string xmlContents;
-            xmlContents = utils.GetXmlContents(TextBox1.Text, xslTempFileName);
+            xmlContents = utils.GetXmlContents(xmlFileName, xslTempFileName);
             xmlTempFileName = utils.CreateTempFiles(xmlContents);
             var newXmlTempFileName = Path.ChangeExtension(xmlTempFileName, "xml");
             File.Move(xmlTempFileName, newXmlTempFileName);
@@ -227,8 +234,33 @@ namespace SaveDocViewer
 
             string text;
             text = utils.GetXmlTagText(TextBox1.Text, "X509Certificate");
+            if (text.Length == 0)
+            {
+                MessageBox.Show("XMLから証明書を取得できませんでした", "証明書が見つかりません",
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Error);
+                return;
+            }
             var base64StringCert = Convert.FromBase64String(text);
             var certificate = new X509Certificate2(base64StringCert);
+
+            // XML署名を証明書の公開鍵で検証
+            XmlDocument document = new XmlDocument();
+            document.PreserveWhitespace = true;
+            document.Load(TextBox1.Text);
+            XmlNodeList signatureList = document.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl);
+            bool verified = false;
+            if (signatureList.Count > 0)
+            {
+                SignedXml signedXml = new SignedXml(document);
+                signedXml.LoadXml((XmlElement)signatureList.Item(0));
+                verified = signedXml.CheckSignature(certificate, true);
+            }
+            if (!verified)
+            {
+                utils.DisplayMessage(certificate, "署名検証失敗", MessageBoxIcon.Error);
+                return;
+            }
 
             utils.DisplayMessage(certificate, "署名検証成功", MessageBoxIcon.Information);
         }

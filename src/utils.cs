@@ -349,8 +349,10 @@ namespace SaveDocViewer
             var serialNumber = t_X509Certificate2.GetSerialNumber();
             if (serialNumber.Length >= 8)
             {
+                // 符号なしとして全バイトを変換
+                Array.Resize(ref serialNumber, serialNumber.Length + 1);
                 serialNumberDecimal = System.Convert.ToString(
-                            System.BitConverter.ToUInt64(t_X509Certificate2.GetSerialNumber(), 0)
+                            new System.Numerics.BigInteger(serialNumber)
                             );
             }
             else

@@ -3,6 +3,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -35,6 +37,36 @@ namespace SaveDocViewer.Tests
         {
             string path = Path.Combine(tempDir, Guid.NewGuid() + ".xml");
             File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<DOCUMENT>" + elements + "</DOCUMENT>\n");
+            return path;
+        }
+
+        //----------------------------------
+        // 証明書（シリアル番号指定）で署名した保存データXMLを作成
+        //----------------------------------
+        private string WriteSignedDocument(string serial, string elements)
+        {
+            RSA key = RSA.Create();
+            X509CertificateBuilder builder = new X509CertificateBuilder(3)
+            {
+                SerialNumber = Mono.Security.Cryptography.CryptoConvert.FromHex(serial),
+                IssuerName = "CN=Test Issuer",
+                SubjectName = "CN=Test Subject",
+                NotBefore = DateTime.Now.AddDays(-1),
+                NotAfter = DateTime.Now.AddDays(1),
+                SubjectPublicKey = key,
+                Hash = "SHA256"
+            };
+            XmlDocument document = new XmlDocument { PreserveWhitespace = true };
+            document.Load(WriteDocument(elements));
+            SignedXml signedXml = new SignedXml(document) { SigningKey = key, KeyInfo = new KeyInfo() };
+            Reference reference = new Reference("");
+            reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            signedXml.AddReference(reference);
+            signedXml.KeyInfo.AddClause(new KeyInfoX509Data(new X509Certificate2(builder.Sign(key))));
+            signedXml.ComputeSignature();
+            document.DocumentElement.AppendChild(signedXml.GetXml());
+            string path = WriteDocument("");
+            document.Save(path);
             return path;
         }
 
@@ -136,18 +168,21 @@ namespace SaveDocViewer.Tests
         }
 
         [Fact]
-        public void Display_Style2100_RewritesDocument()
+        public void Display_Style2100_RewritesTempCopy()
         {
-            string path = WriteDocument("<STYLE>2100</STYLE><MAINTXT1>本文</MAINTXT1><NOMINATION>選抜</NOMINATION><YES>はい</YES><NO>いいえ</NO>");
+            string path = WriteDocument("<STYLE>2100</STYLE><MAINTXT1>本文</MAINTXT1><NOMINATION>選抜</NOMINATION><YES>はい</YES><NO>いいえ</NO><NOTE>旧注記。\nその他</NOTE>");
+            string saved = File.ReadAllText(path);
 
-            Display(path);
+            string[] temp = Display(path);
 
+            Assert.Equal(saved, File.ReadAllText(path));
             XmlDocument document = new XmlDocument();
-            document.Load(path);
+            document.Load(temp[0]);
             Assert.Equal("なお、本工事においては非選抜業者による入札は無効となることに留意されたい。", document.SelectSingleNode("//MAINTXT1").InnerText);
             Assert.Equal("選抜／非選抜", document.SelectSingleNode("//NOMINATION").InnerText);
             Assert.Equal("選抜", document.SelectSingleNode("//YES").InnerText);
             Assert.Equal("非選抜", document.SelectSingleNode("//NO").InnerText);
+            Assert.Equal("なお、非選抜と通知された方は、当職に対して非選抜と認めた理由について説明を求めることが出来ます。\nその他", document.SelectSingleNode("//NOTE").InnerText);
         }
 
         [Fact]
@@ -171,35 +206,35 @@ namespace SaveDocViewer.Tests
         [Fact]
         public void Signature_ShowsCertificateDetails()
         {
-            // 8バイト未満と8バイトのシリアル番号
+            // 8バイト未満、8バイト、8バイト超のシリアル番号
             string[][] serials = {
                 new[] { "011F71FB04CB", "1234567890123" },
-                new[] { "0102030405060708", "72623859790382856" } };
+                new[] { "0102030405060708", "72623859790382856" },
+                new[] { "5A1B2C3D4E5F60718293A4B5C6D7E8F9", "119771608919018477110937991805746538745" } };
             foreach (string[] serial in serials)
             {
-                RSA key = RSA.Create();
-                X509CertificateBuilder builder = new X509CertificateBuilder(3)
-                {
-                    SerialNumber = Mono.Security.Cryptography.CryptoConvert.FromHex(serial[0]),
-                    IssuerName = "CN=Test Issuer",
-                    SubjectName = "CN=Test Subject",
-                    NotBefore = DateTime.Now.AddDays(-1),
-                    NotAfter = DateTime.Now.AddDays(1),
-                    SubjectPublicKey = key,
-                    Hash = "SHA256"
-                };
-                string certificate = Convert.ToBase64String(builder.Sign(key));
-
                 string opened;
-                string[] said = ClickAndReadMessageBox("button3",
-                    WriteDocument("<Signature><KeyInfo><X509Data><X509Certificate>" + certificate + "</X509Certificate></X509Data></KeyInfo></Signature>"),
-                    out opened);
+                string[] said = ClickAndReadMessageBox("button3", WriteSignedDocument(serial[0], "<STYLE>3000</STYLE>"), out opened);
 
                 Assert.Equal("電子入札コアシステム", said[0]);
+                Assert.StartsWith("署名検証成功\n", said[1]);
                 Assert.Contains("シリアル番号：" + serial[1] + "\n", said[1]);
                 Assert.Contains("発行者：CN=Test Issuer\n", said[1]);
                 Assert.Contains("サブジェクト：CN=Test Subject", said[1]);
             }
+        }
+
+        [Fact]
+        public void Signature_TamperedOrNoCertificate_IsRefused()
+        {
+            string path = WriteSignedDocument("011F71FB04CB", "<STYLE>3000</STYLE><AMOUNT>1234000</AMOUNT>");
+            File.WriteAllText(path, File.ReadAllText(path).Replace("1234000", "9999999"));
+            string opened;
+            string[] said = ClickAndReadMessageBox("button3", path, out opened);
+            Assert.StartsWith("署名検証失敗\n", said[1]);
+
+            said = ClickAndReadMessageBox("button3", WriteDocument("<STYLE>3000</STYLE><X509Certificate></X509Certificate>"), out opened);
+            Assert.Equal("証明書が見つかりません", said[0]);
         }
 
         [Fact]
