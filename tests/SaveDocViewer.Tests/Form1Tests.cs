@@ -56,8 +56,9 @@ namespace SaveDocViewer.Tests
                 SubjectPublicKey = key,
                 Hash = "SHA256"
             };
+            string path = WriteDocument(elements);
             XmlDocument document = new XmlDocument { PreserveWhitespace = true };
-            document.Load(WriteDocument(elements));
+            document.Load(path);
             SignedXml signedXml = new SignedXml(document) { SigningKey = key, KeyInfo = new KeyInfo() };
             Reference reference = new Reference("");
             reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
@@ -65,7 +66,6 @@ namespace SaveDocViewer.Tests
             signedXml.KeyInfo.AddClause(new KeyInfoX509Data(new X509Certificate2(builder.Sign(key))));
             signedXml.ComputeSignature();
             document.DocumentElement.AppendChild(signedXml.GetXml());
-            string path = WriteDocument("");
             document.Save(path);
             return path;
         }
