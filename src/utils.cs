@@ -340,13 +340,11 @@ namespace SaveDocViewer
 
             return pathname;
         }
-        public void DisplayMessage(X509Certificate2 argBase64StringCert, string message, MessageBoxIcon messageType)
+        public void DisplayMessage(X509Certificate2 certificate, string message, MessageBoxIcon messageType)
         {
-            X509Certificate2 t_X509Certificate2 = new X509Certificate2(argBase64StringCert);
-
             string serialNumberDecimal;
 
-            var serialNumber = t_X509Certificate2.GetSerialNumber();
+            var serialNumber = certificate.GetSerialNumber();
             if (serialNumber.Length >= 8)
             {
                 // 符号なしとして全バイトを変換
@@ -364,13 +362,13 @@ namespace SaveDocViewer
 
             MessageBox.Show(
                 message + "\n\n" +
-                $"バージョン：{t_X509Certificate2.Version}\n" +
+                $"バージョン：{certificate.Version}\n" +
                 "シリアル番号：" + serialNumberDecimal + "\n" +
-                "署名アルゴリズム：" + t_X509Certificate2.SignatureAlgorithm.FriendlyName + "\n" +
-                "発行者：" + t_X509Certificate2.Issuer + "\n" +
-                $"有効期間の開始：{t_X509Certificate2.NotBefore}\n" +
-                $"有効期間の終了：{t_X509Certificate2.NotAfter}\n" +
-                "サブジェクト：" + t_X509Certificate2.Subject,
+                "署名アルゴリズム：" + certificate.SignatureAlgorithm.FriendlyName + "\n" +
+                "発行者：" + certificate.Issuer + "\n" +
+                $"有効期間の開始：{certificate.NotBefore}\n" +
+                $"有効期間の終了：{certificate.NotAfter}\n" +
+                "サブジェクト：" + certificate.Subject,
                 "電子入札コアシステム",
                 MessageBoxButtons.OK,
                 messageType
