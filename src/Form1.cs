@@ -241,8 +241,7 @@ namespace SaveDocViewer
                                         MessageBoxIcon.Error);
                 return;
             }
-            var base64StringCert = Convert.FromBase64String(text);
-            var certificate = new X509Certificate2(base64StringCert);
+            var certificate = new X509Certificate2(Convert.FromBase64String(text));
 
             // XML署名を証明書の公開鍵で検証
             XmlDocument document = new XmlDocument();
