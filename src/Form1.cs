@@ -87,7 +87,7 @@ namespace SaveDocViewer
                     if ((mainTxt1ElementList.Count > 0)
                      && (utils.GetXmlTagText(TextBox1.Text, "MAINTXT1") != null))
                     {
-                        XmlElement elem = (XmlElement)utils.seekElementByTagName(document, "MAINTXT1");
+                        XmlElement elem = utils.seekElementByTagName(document, "MAINTXT1");
                         elem.InnerText = "なお、本工事においては非選抜業者による入札は無効となることに留意されたい。";
 
                         mainTxt1ElementList.Item(0).ParentNode.ReplaceChild(elem, mainTxt1ElementList.Item(0));
@@ -102,7 +102,7 @@ namespace SaveDocViewer
                         string nomination = utils.GetXmlTagText(TextBox1.Text, "NOMINATION");
                         if (nomination != null)
                         {
-                            XmlElement elem = (XmlElement)utils.seekElementByTagName(document, "NOMINATION");
+                            XmlElement elem = utils.seekElementByTagName(document, "NOMINATION");
                             nomination = @"選抜／非選抜";
                             elem.InnerText = nomination;
 
@@ -119,7 +119,7 @@ namespace SaveDocViewer
                         string yes = utils.GetXmlTagText(TextBox1.Text, "YES");
                         if (yes != null)
                         {
-                            XmlElement elem = (XmlElement)utils.seekElementByTagName(document, "YES");
+                            XmlElement elem = utils.seekElementByTagName(document, "YES");
                             yes = @"選抜";
                             elem.InnerText = yes;
 
@@ -136,7 +136,7 @@ namespace SaveDocViewer
                         string no = utils.GetXmlTagText(TextBox1.Text, "NO");
                         if (no != null)
                         {
-                            XmlElement elem = (XmlElement)utils.seekElementByTagName(document, "NO");
+                            XmlElement elem = utils.seekElementByTagName(document, "NO");
                             no = @"非選抜";
                             elem.InnerText = no;
 
@@ -153,7 +153,7 @@ namespace SaveDocViewer
                         string note = utils.GetXmlTagText(TextBox1.Text, "NOTE");
                         if (note != null)
                         {
-                            XmlElement elem = (XmlElement)utils.seekElementByTagName(document, "NOTE");
+                            XmlElement elem = utils.seekElementByTagName(document, "NOTE");
                             note = Regex.Replace(
                                 note,
                                 ".+。\n",
