@@ -103,8 +103,7 @@ namespace SaveDocViewer
                         if (nomination != null)
                         {
                             XmlElement elem = utils.seekElementByTagName(document, "NOMINATION");
-                            nomination = @"選抜／非選抜";
-                            elem.InnerText = nomination;
+                            elem.InnerText = "選抜／非選抜";
 
                             nominationElementList.Item(0).ParentNode.ReplaceChild(elem, nominationElementList.Item(0));
                         }
@@ -120,8 +119,7 @@ namespace SaveDocViewer
                         if (yes != null)
                         {
                             XmlElement elem = utils.seekElementByTagName(document, "YES");
-                            yes = @"選抜";
-                            elem.InnerText = yes;
+                            elem.InnerText = "選抜";
 
                             yesElementList.Item(0).ParentNode.ReplaceChild(elem, yesElementList.Item(0));
                         }
@@ -137,8 +135,7 @@ namespace SaveDocViewer
                         if (no != null)
                         {
                             XmlElement elem = utils.seekElementByTagName(document, "NO");
-                            no = @"非選抜";
-                            elem.InnerText = no;
+                            elem.InnerText = "非選抜";
 
                             noElementList.Item(0).ParentNode.ReplaceChild(elem, noElementList.Item(0));
                         }
