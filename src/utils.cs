@@ -287,24 +287,22 @@ namespace SaveDocViewer
         //--------------------------------
         public String GetXmlContents(string xmlFileFullPath, string xslFileFullPath)
         {
-            string html = "";
+            string xmlContents = "";
             
             using (StreamReader reader = new StreamReader(xmlFileFullPath, System.Text.Encoding.GetEncoding("UTF-8")))
             {
                 //  XMLヘッダー取得
-                html = reader.ReadLine();
+                xmlContents = reader.ReadLine();
 
                 // 次のタグの直前に指定したスタイルシートを読み込む宣言文を入れ込む
                 Regex regex = new Regex(@">\s*");
-                html = regex.Replace(html, ">\n" + "<?xml-stylesheet type=\"text/xsl\" href=\"" + xslFileFullPath + "\" ?>\n", 1);
+                xmlContents = regex.Replace(xmlContents, ">\n" + "<?xml-stylesheet type=\"text/xsl\" href=\"" + xslFileFullPath + "\" ?>\n", 1);
 
                 // 宣言文の後ろからを取り出しセット
-                string tmpHtml = "";
-                tmpHtml = reader.ReadToEnd();
-                html = html + tmpHtml;
+                xmlContents = xmlContents + reader.ReadToEnd();
             }
 
-            return html;
+            return xmlContents;
         }
         //--------------------------------
         // 一時ファイル作成
