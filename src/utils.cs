@@ -340,23 +340,15 @@ namespace SaveDocViewer
         }
         public void DisplayMessage(X509Certificate2 certificate, string message, MessageBoxIcon messageType)
         {
-            string serialNumberDecimal;
-
             var serialNumber = certificate.GetSerialNumber();
             if (serialNumber.Length >= 8)
             {
                 // 符号なしとして全バイトを変換
                 Array.Resize(ref serialNumber, serialNumber.Length + 1);
-                serialNumberDecimal = System.Convert.ToString(
-                            new System.Numerics.BigInteger(serialNumber)
-                            );
             }
-            else
-            {
-                serialNumberDecimal = System.Convert.ToString(
+            string serialNumberDecimal = System.Convert.ToString(
                         new System.Numerics.BigInteger(serialNumber)
                         );
-            }
 
             MessageBox.Show(
                 message + "\n\n" +
